@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class SimpleRotation : MonoBehaviour {
+
+	public Vector3 rot;
+	public float speed;
+
+	void Start() {
+		SensorHelper.ActivateRotation();
+		transform.rotation = SensorHelper.rotation;
+	}
+
+	void Update() {
+		transform.rotation = Quaternion.Slerp(transform.rotation, SensorHelper.rotation, Time.deltaTime * speed);
+	}
+
+	Vector3 tmp;
+	Vector3 curRot;
+}

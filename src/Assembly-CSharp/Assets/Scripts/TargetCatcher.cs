@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class TargetCatcher : MonoBehaviour {
+
+	void OnMouseDown() {
+		FindObjectOfType<MainController>().ChangePointViewOnly(transform);
+	}
+
+}
