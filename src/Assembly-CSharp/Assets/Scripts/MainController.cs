@@ -133,7 +133,6 @@ public class MainController : MonoBehaviour {
 
 	public void ChangePointViewOnly(Transform targ) {
 		if (goModel == target) {
-			goModel = targ;
 			target = targ;
 		}
 	}
