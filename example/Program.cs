@@ -34,7 +34,7 @@ public static class Scene {
 		var a = line.Split(' ').Append("").ToArray();
 		float F(int i) => float.Parse(a[i]);
 		if (a[0] == "tilt") {
-			// The shortest turn from the gravity read to down, -z.
+			// The shortest turn from gravity to down, -z.
 			var g = Vector3.Normalize(Input.acceleration = new Vector3(F(1), F(2), F(3)));
 			Input.gyro.attitude = Quaternion.Normalize(new(Vector3.Cross(g, -Vector3.UnitZ), 1 - g.Z));
 		}

@@ -1,4 +1,4 @@
-// Stand-in for the AdMob network: a shown interstitial is a line on the console.
+// Stand-in for the AdMob network: a shown interstitial prints a line.
 using GoogleMobileAds.Api;
 using GoogleMobileAds.Common;
 using UnityEngine;

@@ -58,7 +58,7 @@ namespace UnityEngine {
 			return c;
 		}
 
-		public void SendMessage(string methodName, object value = null) {
+		public void SendMessage(string methodName, object value) {
 			foreach (var c in components) Player.Call(c, methodName, value);
 		}
 	}
@@ -145,7 +145,7 @@ namespace UnityEngine {
 		public static void OpenURL(string url) => Debug.Log("OpenURL " + url);
 	}
 
-	public static class Random { public static float Range(float min, float max) => min + (float)System.Random.Shared.NextDouble() * (max - min); }
+	public static class Random { public static float Range(float min, float max) => min + System.Random.Shared.NextSingle() * (max - min); }
 
 	public record WaitForSeconds(float seconds);
 
