@@ -13,7 +13,4 @@ public class SimpleRotation : MonoBehaviour {
 	void Update() {
 		transform.rotation = Quaternion.Slerp(transform.rotation, SensorHelper.rotation, Time.deltaTime * speed);
 	}
-
-	Vector3 tmp;
-	Vector3 curRot;
 }
