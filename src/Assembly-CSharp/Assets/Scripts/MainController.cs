@@ -23,7 +23,7 @@ public class MainController : MonoBehaviour {
 
 	private Transform target;
 
-	bool isGyroAvaliable = false;
+	bool isGyroAvailable = false;
 
 	#region Camera
 	private void InitCam() {
@@ -77,7 +77,7 @@ public class MainController : MonoBehaviour {
 	}
 
 	IEnumerator LoadingScene() {
-		isGyroAvaliable = false;
+		isGyroAvailable = false;
 
 		SensorHelper.ActivateRotation();
 		yield return new WaitForSeconds(0.3f);
@@ -100,7 +100,7 @@ public class MainController : MonoBehaviour {
 
 		goModel.eulerAngles = new Vector3(0, 180 + SensorHelper.rotation.eulerAngles.y, 0);
 
-		isGyroAvaliable = true;
+		isGyroAvailable = true;
 		yield return new WaitForSeconds(2.6f - 0.3f);
 		SetScreen(3);
 	}
@@ -125,9 +125,8 @@ public class MainController : MonoBehaviour {
 			target = targ;
 		}
 
-		bool b = target == goModel;
 		foreach (var i in goCarParts) {
-			i.SetActive(b);
+			i.SetActive(target == goModel);
 		}
 	}
 
@@ -137,9 +136,9 @@ public class MainController : MonoBehaviour {
 		}
 	}
 
-	float fTmp = 0;
+	float distanceVelocity = 0;
 	float targDist = 0;
-	Vector3 tmp;
+	Vector3 targetVelocity;
 	Vector3 curTarget;
 
 	void Update() {
@@ -147,14 +146,14 @@ public class MainController : MonoBehaviour {
 		if (zoom) {
 			targDist += zoomStep * Time.deltaTime * 2;
 			if (targDist < 0) targDist = 0;
-			distance = Mathf.SmoothDamp(distance, targDist, ref fTmp, 0.01f);
+			distance = Mathf.SmoothDamp(distance, targDist, ref distanceVelocity, 0.01f);
 		}
 
-		distance = Mathf.SmoothDamp(distance, targDist, ref fTmp, 1f);
-		if(isGyroAvaliable) {
+		distance = Mathf.SmoothDamp(distance, targDist, ref distanceVelocity, 1f);
+		if(isGyroAvailable) {
 			transform.rotation = Quaternion.Slerp(transform.rotation, SensorHelper.rotation, Time.deltaTime * speed);
 
-			curTarget = Vector3.SmoothDamp(curTarget, target.position, ref tmp, 1f);
+			curTarget = Vector3.SmoothDamp(curTarget, target.position, ref targetVelocity, 1f);
 			transform.position = curTarget + transform.forward * (-distance);
 		}
 		if (Input.GetKeyDown(KeyCode.Escape)) {

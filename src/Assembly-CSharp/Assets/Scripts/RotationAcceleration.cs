@@ -15,7 +15,7 @@ public class RotationAcceleration : MonoBehaviour {
 	public float tm = 0.5f;
 	public bool tremor = false;
 
-	Vector2 tmp;
+	Vector2 curVelocity;
 	Vector2 cur;
 
 	void Start() {
@@ -29,7 +29,7 @@ public class RotationAcceleration : MonoBehaviour {
 		xr = Input.acceleration.x;
 		float xrr = xr;
 		if(tremor) xrr+= Random.Range(-0.07f,0.07f);
-		cur = Vector2.SmoothDamp(cur, new Vector2(xrr, -Input.acceleration.z), ref tmp, tm);
+		cur = Vector2.SmoothDamp(cur, new Vector2(xrr, -Input.acceleration.z), ref curVelocity, tm);
 		vRotation += xr * cameraMovementSpeed;
 
 		transform.rotation = Quaternion.Euler(
