@@ -15,7 +15,6 @@ public class MainController : MonoBehaviour {
 	public Image imgCar;
 
 	public int screenN = 1;
-	private int carId = 0;
 
 	public Transform goModel;
 	public Transform goEngine;
